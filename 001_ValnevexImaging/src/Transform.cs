@@ -11,8 +11,8 @@ namespace Valnevex.Imaging
 {
     public class Transform
     {
-        public enum Resize { Aspect, Absolute }
-        public enum Location { TopLeft, BottomLeft, TopRight, BottomRight }
+        public enum Resize { MaintainAspectRatio, AbsoluteSizing }
+        public enum Location { Top_Left, Bottom_Left, Top_Right, Bottom_Right }
 
         /// <summary>
         /// Starts as Size.Empty, which is 0 by 0, until a caller sets Size.

@@ -5,8 +5,6 @@
  * The result is printed as "0", a whole number, or "n/d" with any minus sign on the numerator.
  */
 using System;
-using SysTools;
-using SysTools.Win32;
 
 namespace Valnevex.Imaging.Exif
 {

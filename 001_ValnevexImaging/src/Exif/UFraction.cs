@@ -4,8 +4,6 @@
  * becomes 1, Reduce divides both parts by their greatest common divisor, and the result is printed
  * as "0", a whole number, or "n/d". The stored parts are never changed by printing.
  */
-using SysTools;
-using SysTools.Win32;
 
 namespace Valnevex.Imaging.Exif
 {
