@@ -1,10 +1,12 @@
 /*
  * Counts how often each level from 0 to 255 occurs per channel in an image, and finds the highest
- * count per channel. The Surface overload adds every pixel's blue, green, red and weighted
- * luminance level into the shared 4×256 HistogramData table, then scans each row of it for its
- * peak. The Bitmap overload locks the bitmap as 32-bit ARGB, walks each scanline through a raw
- * byte pointer, records the pixel count and scans LuminanceValues for its peak before unlocking.
- * Both overloads write the same fields, so the properties show whatever the last call left.
+ * count, the mean, the standard deviation and the median per channel. The Surface overload clears
+ * the shared 4×256 HistogramData table, adds every pixel's blue, green, red and weighted luminance
+ * level into it, copies each row into that channel's Values array and scans it for its figures.
+ * The Bitmap overload locks the bitmap as 32-bit ARGB, walks each scanline through a raw byte
+ * pointer, counts each pixel's luminance level into LuminanceValues, records the pixel count and
+ * scans LuminanceValues for its figures before unlocking. Both overloads write the same fields, so
+ * the properties show whatever the last call left.
  */
 using System;
 using System.Drawing;
@@ -21,8 +23,7 @@ namespace Valnevex.Imaging.Analysis
 		private uint m_Pixels = 0;
 		/// <summary>
 		/// Rows are Channel values (0 red, 1 green, 2 blue, 3 luminance), columns are levels 0 to
-		/// 255, and each cell is a count. It is allocated only when the instance is created, so
-		/// repeated Surface calls add to the earlier counts.
+		/// 255, and each cell is a count. Each Surface call clears it before counting.
 		/// </summary>
 		private uint[,] m_HistogramData = new uint[4, 256];
 
@@ -181,11 +182,12 @@ namespace Valnevex.Imaging.Analysis
 
 		#region --Public Methods--
 		/// <summary>
-		/// Fills HistogramData from every pixel of the surface, then sets the four Max fields from
-		/// it.
+		/// Fills HistogramData from every pixel of the surface, copies each row into its channel's
+		/// Values array, then sets the four Max, Mean, StdDev and Median fields from it.
 		/// </summary>
 		public void GetHistogram(Surface surface)
 		{
+			Array.Clear(m_HistogramData, 0, m_HistogramData.Length);
 			// These new arrays have 256 entries, and their lengths bound the peak loops below so
 			// that every level from 0 to 255 is visited.
 			m_LuminanceValues = new uint[256];
@@ -212,6 +214,18 @@ namespace Valnevex.Imaging.Analysis
 					m_HistogramData[(int)Channel.Luminance, Convert.ToUInt32((0.299 * pixel.R) + (0.587 * pixel.G) + (0.114  * pixel.B))]++;
 				}
             }
+
+			for(int level = 0; level < 256; level++)
+			{
+				m_LuminanceValues[level] = m_HistogramData[(int)Channel.Luminance, level];
+				m_RedValues[level] = m_HistogramData[(int)Channel.Red, level];
+				m_GreenValues[level] = m_HistogramData[(int)Channel.Green, level];
+				m_BlueValues[level] = m_HistogramData[(int)Channel.Blue, level];
+			}
+			GetStatistics(m_LuminanceValues, out m_LuminanceMean, out m_LuminanceStdDev, out m_LuminanceMedian);
+			GetStatistics(m_RedValues, out m_RedMean, out m_RedStdDev, out m_RedMedian);
+			GetStatistics(m_GreenValues, out m_GreenMean, out m_GreenStdDev, out m_GreenMedian);
+			GetStatistics(m_BlueValues, out m_BlueMean, out m_BlueStdDev, out m_BlueMedian);
 
 			// get luminance max
 			m_LuminanceMax = 0;
@@ -286,6 +300,7 @@ namespace Valnevex.Imaging.Analysis
 					p.R = *pCur++;             
 					// Skips the alpha byte so the pointer lands on the next pixel's blue byte.
 					pCur++;
+					m_LuminanceValues[Convert.ToUInt32((0.299 * p.R) + (0.587 * p.G) + (0.114  * p.B))]++;
 				}
 			}
 
@@ -297,8 +312,39 @@ namespace Valnevex.Imaging.Analysis
 				if(m_LuminanceMax < m_LuminanceValues[x]) 
 					m_LuminanceMax = m_LuminanceValues[x];
 			}
+			GetStatistics(m_LuminanceValues, out m_LuminanceMean, out m_LuminanceStdDev, out m_LuminanceMedian);
 
 			bitmap.UnlockBits(bitmapData);
+		}
+
+		/// <summary>
+		/// From one channel's counts: the mean level, the population standard deviation of the
+		/// levels, and the median level, the lowest level at which the running count reaches half
+		/// of all the pixels.
+		/// </summary>
+		private static void GetStatistics(uint[] values, out double mean, out double stdDev, out uint median)
+		{
+			double count = 0;
+			double sum = 0;
+			for(int level = 0; level < values.Length; level++)
+			{
+				count += values[level];
+				sum += (double)level * values[level];
+			}
+			mean = sum / count;
+
+			double squares = 0;
+			for(int level = 0; level < values.Length; level++)
+				squares += values[level] * (level - mean) * (level - mean);
+			stdDev = Math.Sqrt(squares / count);
+
+			double running = 0;
+			median = 0;
+			for(int level = 0; level < values.Length && running * 2 < count; level++)
+			{
+				running += values[level];
+				median = (uint)level;
+			}
 		}
 		#endregion
 	}
