@@ -63,12 +63,11 @@ namespace Valnevex.Utilities.Image
 			int suffix = m_Transform.StartingSuffix;
 			foreach (string file in m_Files)
 			{
-				// The source is read into memory and copied, so it is closed again before the
-				// result, which may have the same name, is written.
+				// The source is copied and closed again before the result, which may have the same
+				// name, is written.
 				Bitmap bitmap;
 				RotateFlipType turn;
-				using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(file)))
-				using (Image source = Image.FromStream(stream))
+				using (Image source = Image.FromFile(file))
 				{
 					turn = GetUprightTurn(source);
 					bitmap = new Bitmap(source);
