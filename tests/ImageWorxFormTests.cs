@@ -117,12 +117,12 @@ public class ImageWorxFormTests
         {
             ListView files = Find<ListView>(form, "m_FilesListView");
             Button start = Find<Button>(form, "m_StartButton");
-            Drop(form, jpeg, png, Path.Combine(folder, "c.txt"));
-            Assert.Equal(new[] { jpeg, png }, new[] { files.Items[0].Text, files.Items[1].Text });
-            Assert.Equal(2, files.Items.Count);
+            Drop(form, jpeg, png, Path.Combine(folder, "c.txt"), png);
+            Assert.Equal(new[] { jpeg, png, png }, files.Items.Cast<ListViewItem>().Select(item => item.Text));
             Assert.True(start.Enabled);
 
             files.Items[1].Selected = true;
+            files.Items[2].Selected = true;
             Application.DoEvents();
             Form view = ShowsDialog(() => Find<Button>(form, "m_ViewButton").PerformClick(), null);
             Assert.IsType<ViewForm>(view);
