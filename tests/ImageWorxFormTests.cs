@@ -176,7 +176,8 @@ public class ImageWorxFormTests
             formats.SelectedIndex = 4;
             Assert.False(quality.Enabled);
             Find<Button>(form, "m_StartButton").PerformClick();
-            Assert.Equal(ImageFormat.Png, Image.FromFile(png).RawFormat);
+            using (Image saved = Image.FromFile(png))
+                Assert.Equal(ImageFormat.Png, saved.RawFormat);
 
             formats.SelectedIndex = 0;
             Assert.True(quality.Enabled);
