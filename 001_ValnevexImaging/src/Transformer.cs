@@ -61,6 +61,9 @@ namespace Valnevex.Utilities.Image
 		public void Start()
 		{
 			int suffix = m_Transform.StartingSuffix;
+			ImageCodecInfo jpegCodec = Array.Find(ImageCodecInfo.GetImageEncoders(), delegate(ImageCodecInfo codec) { return codec.FormatID == ImageFormat.Jpeg.Guid; });
+			EncoderParameters jpegParameters = new EncoderParameters(1);
+			jpegParameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)m_Transform.Quality);
 			foreach (string file in m_Files)
 			{
 				// The source is copied and closed again before the result, which may have the same
@@ -100,12 +103,7 @@ namespace Valnevex.Utilities.Image
 				string extension = Valnevex.Imaging.Utilities.GetExtension(m_Transform.Format) ?? Path.GetExtension(file);
 				string path = Path.Combine(m_DestinationDirectory ?? Path.GetDirectoryName(file), name + extension);
 				if (m_Transform.Format == ImageFormat.Jpeg)
-				{
-					ImageCodecInfo jpegCodec = Array.Find(ImageCodecInfo.GetImageEncoders(), delegate(ImageCodecInfo codec) { return codec.FormatID == ImageFormat.Jpeg.Guid; });
-					EncoderParameters parameters = new EncoderParameters(1);
-					parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)m_Transform.Quality);
-					bitmap.Save(path, jpegCodec, parameters);
-				}
+					bitmap.Save(path, jpegCodec, jpegParameters);
 				else
 					bitmap.Save(path, m_Transform.Format);
 				bitmap.Dispose();
