@@ -68,9 +68,9 @@ public class ImageWorxFormTests
         timer.Interval = 100;
         timer.Tick += (sender, e) =>
         {
-            foreach (Form open_form in Application.OpenForms)
-                if (!(open_form is ImageWorxForm) && open_form.Visible)
-                    dialog = open_form;
+            foreach (Form openForm in Application.OpenForms)
+                if (!(openForm is ImageWorxForm) && openForm.Visible)
+                    dialog = openForm;
             if (dialog == null) return;
             timer.Stop();
             if (inside != null) inside(dialog);
