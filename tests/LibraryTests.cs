@@ -26,6 +26,9 @@ public class LibraryTests
         Assert.Equal(".png", Utilities.GetExtension(ImageFormat.Png));
         Assert.Equal(".tif", Utilities.GetExtension(ImageFormat.Tiff));
         Assert.Null(Utilities.GetExtension(ImageFormat.Exif));
+        // A loaded picture's format is an object of its own with the same identifier.
+        using (Image image = Image.FromFile(ExifJpeg))
+            Assert.Equal(".jpg", Utilities.GetExtension(image.RawFormat));
     }
 
     [Fact]
@@ -136,6 +139,37 @@ public class LibraryTests
         Assert.Equal("2004:07:19 11:33:29", Valnevex.Imaging.Exif.Convert.ToExifDateTime(new DateTime(2004, 7, 19, 11, 33, 29)));
         Assert.Equal(DateTime.MinValue, Valnevex.Imaging.Exif.Convert.ToDateTime("2004:07:19"));
         Assert.Equal(DateTime.MinValue, Valnevex.Imaging.Exif.Convert.ToDateTime("2004:13:45 11:33:29"));
+        Assert.Equal("CloseView", ((SubjectDistanceRangeOptions)2).ToString());
+        Assert.Equal("DistantView", ((SubjectDistanceRangeOptions)3).ToString());
+    }
+
+    [Fact]
+    public void ExifPropertiesWriteBackEveryValueOfEachType()
+    {
+        // Three rationals as in a GPS latitude, a negative signed rational, four bytes and three
+        // shorts.
+        short[] types = { 5, 10, 1, 3 };
+        byte[][] values = {
+            new byte[] { 52, 0, 0, 0, 1, 0, 0, 0, 30, 0, 0, 0, 1, 0, 0, 0, 7, 0, 0, 0, 2, 0, 0, 0 },
+            new byte[] { 253, 255, 255, 255, 3, 0, 0, 0 },
+            new byte[] { 2, 2, 0, 0 },
+            new byte[] { 8, 0, 8, 0, 8, 0 } };
+        using (Image image = Image.FromFile(ExifJpeg))
+        {
+            for (int i = 0; i < types.Length; i++)
+            {
+                PropertyItem item = image.PropertyItems[0];
+                item.Id = 0x0002;
+                item.Type = types[i];
+                item.Value = values[i];
+                item.Len = values[i].Length;
+                PropertyItem written = image.PropertyItems[0];
+                new ExifProperty(item).ToPropertyItem(written);
+                Assert.Equal(types[i], written.Type);
+                Assert.Equal(values[i], written.Value);
+                Assert.Equal(values[i].Length, written.Len);
+            }
+        }
     }
 
     [Fact]

@@ -95,4 +95,20 @@ public class TransformerTests
         transform.Size = new Size(10, 10);
         Assert.Equal(new Size(10, 5), Run(null, transform, picture).Size);
     }
+
+    [Fact]
+    public void AFormatReadFromAPictureNamesAndEncodesAsItsTwin()
+    {
+        string folder = Pictures.NewFolder();
+        List<string> files = new List<string> { Pictures.Make(folder, "a.png", 200, 100, ImageFormat.Png) };
+        Transform transform = new Transform();
+        using (Image jpeg = Image.FromFile(LibraryTests.ExifJpeg))
+            transform.Format = jpeg.RawFormat;
+        transform.Quality = 30;
+        new Transformer(null, files, transform).Start();
+        long low = new FileInfo(Path.Combine(folder, "a.jpg")).Length;
+        transform.Quality = 100;
+        new Transformer(null, files, transform).Start();
+        Assert.True(low < new FileInfo(Path.Combine(folder, "a.jpg")).Length);
+    }
 }

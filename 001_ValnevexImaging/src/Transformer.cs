@@ -102,7 +102,7 @@ namespace Valnevex.Utilities.Image
 				string name = m_Transform.Rename != null ? m_Transform.Rename + suffix++ : Path.GetFileNameWithoutExtension(file);
 				string extension = Valnevex.Imaging.Utilities.GetExtension(m_Transform.Format) ?? Path.GetExtension(file);
 				string path = Path.Combine(m_DestinationDirectory ?? Path.GetDirectoryName(file), name + extension);
-				if (m_Transform.Format == ImageFormat.Jpeg)
+				if (ImageFormat.Jpeg.Equals(m_Transform.Format))
 					bitmap.Save(path, jpegCodec, jpegParameters);
 				else
 					bitmap.Save(path, m_Transform.Format);

@@ -47,14 +47,15 @@ namespace Valnevex.Imaging
 
 		public static string GetExtension(ImageFormat imageFormat)
 		{
-			// Any format not listed here returns null, not an empty string.
-			if(imageFormat == ImageFormat.Jpeg) return JpegExtension;
-			else if(imageFormat == ImageFormat.Bmp) return BmpExtension;
-			else if(imageFormat == ImageFormat.Gif) return GifExtension;
-			else if(imageFormat == ImageFormat.Emf) return EmfExtension;
-			else if(imageFormat == ImageFormat.Png) return PngExtension;
-			else if(imageFormat == ImageFormat.Tiff) return TiffExtension;
-			else if(imageFormat == ImageFormat.Wmf) return WmfExtension;
+			// Any format not listed here returns null, not an empty string. Formats are compared by
+			// their identifier, as a loaded image's RawFormat is an object of its own.
+			if(ImageFormat.Jpeg.Equals(imageFormat)) return JpegExtension;
+			else if(ImageFormat.Bmp.Equals(imageFormat)) return BmpExtension;
+			else if(ImageFormat.Gif.Equals(imageFormat)) return GifExtension;
+			else if(ImageFormat.Emf.Equals(imageFormat)) return EmfExtension;
+			else if(ImageFormat.Png.Equals(imageFormat)) return PngExtension;
+			else if(ImageFormat.Tiff.Equals(imageFormat)) return TiffExtension;
+			else if(ImageFormat.Wmf.Equals(imageFormat)) return WmfExtension;
 			else return null;
 		}
 		#endregion

@@ -232,20 +232,35 @@ namespace Valnevex.Imaging.Exif
 				bytRetVal = Encoding.ASCII.GetBytes(Convert.ToExifDateTime(self) + "\0");
 				exifType = 2;
 			}
+			else if (type == typeof(byte))
+			{
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.Add((byte)value); });
+				exifType = 1;
+			}
 			else if (type == typeof(ushort))
 			{
-				bytRetVal = BitConverter.GetBytes((ushort)Value[0]);
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((ushort)value)); });
 				exifType = 3;
 			}
 			else if (type == typeof(uint))
 			{
-				bytRetVal = BitConverter.GetBytes((uint)Value[0]);
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((uint)value)); });
 				exifType = 4;
 			}
 			else if (type == typeof(int))
 			{
-				bytRetVal = BitConverter.GetBytes((int)Value[0]);
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((int)value)); });
 				exifType = 9;
+			}
+			else if (type == typeof(UFraction))
+			{
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes(((UFraction)value).Numerator)); bytes.AddRange(BitConverter.GetBytes(((UFraction)value).Denominator)); });
+				exifType = 5;
+			}
+			else if (type == typeof(Fraction))
+			{
+				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes(((Fraction)value).Numerator)); bytes.AddRange(BitConverter.GetBytes(((Fraction)value).Denominator)); });
+				exifType = 10;
 			}
 			else if (type == typeof(string))
 			{
@@ -258,6 +273,17 @@ namespace Valnevex.Imaging.Exif
 				exifType = 1;
 			}
 			return bytRetVal;
+		}
+
+		/// <summary>
+		/// Every value in turn, as addValue writes it, end to end.
+		/// </summary>
+		private byte[] ValuesToBytes(Action<List<byte>, object> addValue)
+		{
+			List<byte> bytes = new List<byte>();
+			foreach (object value in m_Value)
+				addValue(bytes, value);
+			return bytes.ToArray();
 		}
 
 		public ExifTag ExifTag

@@ -8,7 +8,7 @@ namespace Valnevex.Imaging.Exif
         Unknown = 0,
         Macro = 1,
         CloseView = 2,
-        DistantView = 2,
-        Reserved = 3
+        DistantView = 3,
+        Reserved = 4
     }
 }
