@@ -923,6 +923,7 @@ namespace ImageWorx
                 m_FontButton.Tag = fd.Font;
                 m_AddTextTextBox.Font = fd.Font;
             }
+            fd.Dispose();
         }
 
         private void m_ResizeCheckBox_CheckedChanged(object sender, System.EventArgs e)
@@ -1000,10 +1001,11 @@ namespace ImageWorx
         private void m_PreviewButton_Click(object sender, System.EventArgs e)
         {
             string file = m_FilesListView.SelectedItems[0].Text;
-            Image imagePreview = Image.FromFile(file);
-            ViewForm vf = new ViewForm(imagePreview);
-            vf.ShowDialog();
-            imagePreview.Dispose();
+            using (Image imagePreview = Image.FromFile(file))
+            using (ViewForm vf = new ViewForm(imagePreview))
+            {
+                vf.ShowDialog();
+            }
         }
 
         private void m_RenameCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -1013,7 +1015,9 @@ namespace ImageWorx
 
         private void RotateButton_CheckedChanged(object sender, EventArgs e)
         {
+            Image previous = m_RotatePictureBox.Image;
             m_RotatePictureBox.Image = (Image)m_RotateImage.Clone();
+            previous.Dispose();
             m_RotatePictureBox.Visible = true;
             if (m_RotateLeftRadioButton.Checked)
             {
