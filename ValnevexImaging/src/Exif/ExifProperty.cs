@@ -230,47 +230,47 @@ namespace Valnevex.Imaging.Exif
 			{
 				DateTime self = (DateTime)Value[0];
 				bytRetVal = Encoding.ASCII.GetBytes(Convert.ToExifDateTime(self) + "\0");
-				exifType = 2;
+				exifType = (short)ExifPropertyTag.ASCII;
 			}
 			else if (type == typeof(byte))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.Add((byte)value); });
-				exifType = 1;
+				exifType = (short)ExifPropertyTag.Byte;
 			}
 			else if (type == typeof(ushort))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((ushort)value)); });
-				exifType = 3;
+				exifType = (short)ExifPropertyTag.Short;
 			}
 			else if (type == typeof(uint))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((uint)value)); });
-				exifType = 4;
+				exifType = (short)ExifPropertyTag.Long;
 			}
 			else if (type == typeof(int))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes((int)value)); });
-				exifType = 9;
+				exifType = (short)ExifPropertyTag.SLong;
 			}
 			else if (type == typeof(UFraction))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes(((UFraction)value).Numerator)); bytes.AddRange(BitConverter.GetBytes(((UFraction)value).Denominator)); });
-				exifType = 5;
+				exifType = (short)ExifPropertyTag.Rational;
 			}
 			else if (type == typeof(Fraction))
 			{
 				bytRetVal = ValuesToBytes(delegate(List<byte> bytes, object value) { bytes.AddRange(BitConverter.GetBytes(((Fraction)value).Numerator)); bytes.AddRange(BitConverter.GetBytes(((Fraction)value).Denominator)); });
-				exifType = 10;
+				exifType = (short)ExifPropertyTag.SRational;
 			}
 			else if (type == typeof(string))
 			{
 				bytRetVal = Encoding.ASCII.GetBytes(((string)Value[0] + "\0"));
-				exifType = 2;
+				exifType = (short)ExifPropertyTag.ASCII;
 			}
 			else if (type == typeof(Bitmap))
 			{
 				bytRetVal = Encoding.ASCII.GetBytes(Convert.ToBase64(Value[0] as Image));
-				exifType = 1;
+				exifType = (short)ExifPropertyTag.Byte;
 			}
 			return bytRetVal;
 		}
