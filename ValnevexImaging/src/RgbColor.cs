@@ -44,11 +44,11 @@ namespace Valnevex.Imaging
             double h, s, v;
             // Scales each channel to 0..1 so that min, max and delta are fractions; for example,
             // Red 255 becomes 1.0.
-            double rDib = this.Red / 255.0;
-            double gDib = this.Green / 255.0;
-            double bDib = this.Blue / 255.0;
-            min = Math.Min(Math.Min(rDib, gDib), bDib);
-            max = Math.Max(Math.Max(rDib, gDib), bDib);
+            double r = this.Red / 255.0;
+            double g = this.Green / 255.0;
+            double b = this.Blue / 255.0;
+            min = Math.Min(Math.Min(r, g), b);
+            max = Math.Max(Math.Max(r, g), b);
             v = max; //v (value)
             delta = max - min;
 
@@ -65,12 +65,12 @@ namespace Valnevex.Imaging
 
                 // Before scaling, h falls in -1..5; for example, (255,0,0) gives 0 and (0,255,0)
                 // gives 2, which becomes 120 degrees.
-                if (rDib == max)
-                    h = ((gDib - bDib) / delta); //between yellow and magenta
-                else if (gDib == max)
-                    h = 2 + ((bDib - rDib) / delta); //between cyan and yellow
+                if (r == max)
+                    h = ((g - b) / delta); //between yellow and magenta
+                else if (g == max)
+                    h = 2 + ((b - r) / delta); //between cyan and yellow
                 else
-                    h = 4 + ((rDib - gDib) / delta); //between magenta and cyan
+                    h = 4 + ((r - g) / delta); //between magenta and cyan
             }
 
             h *= 60; //convert to degrees.
