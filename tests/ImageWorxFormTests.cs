@@ -1,5 +1,5 @@
 /*
- * Tests of ImageWorx's jobs, each run in the program as Program.Main starts it, on a thread of its
+ * Tests of ImageWorx, each run in the program as Program.Main starts it, on a thread of its
  * own, under a display.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * Tests of the library's jobs: file kinds and extensions, RGB and HSV colours, histograms and
+ * Tests of the library: file kinds and extensions, RGB and HSV colours, histograms and
  * Exif properties.
  */
 using System;
